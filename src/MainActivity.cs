@@ -3,7 +3,6 @@ using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Gms.Ads;
-using Android.Gms.Ads.Doubleclick;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;

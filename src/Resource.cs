@@ -5,6 +5,42 @@ namespace NaverOpt
 	public partial class Resource
 	{
 		
+		public partial class Drawable
+		{
+			
+			// aapt resource value: 0x7f080000
+			public const int asus = 2131230720;
+			
+			// aapt resource value: 0x7f080001
+			public const int opt = 2131230721;
+			
+			private Drawable()
+			{
+			}
+		}
+		
+		public partial class Id
+		{
+			
+			// aapt resource value: 0x7f0a0000
+			public const int adView = 2131361792;
+			
+			private Id()
+			{
+			}
+		}
+		
+		public partial class Layout
+		{
+			
+			// aapt resource value: 0x7f0c0000
+			public const int ad = 2131492864;
+			
+			private Layout()
+			{
+			}
+		}
+		
 		public partial class Styleable
 		{
 			
