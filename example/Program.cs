@@ -15,5 +15,8 @@ if (!args.Contains("--without-portal-app"))
     Device.Installed.Add(probe.Intent.Component.ToString());
 }
 Device.Boot(app);
-if (!Device.Launch(app).IsFinishing) Device.Back();
+var activity = Device.Launch(app);
+Device.Run();
+if (!activity.IsFinishing) { Device.Back(); Device.Run(); }
 Device.Tap(Device.Notifications.Posted.Values.Single());
+Device.Run();

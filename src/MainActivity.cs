@@ -1,4 +1,4 @@
-using System.Threading;
+using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content;
@@ -14,7 +14,7 @@ namespace NaverOpt
     public class MainActivity : Activity
     {
         protected AdView mAdView;
-        protected override void OnCreate(Bundle bundle)
+        protected override async void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
             try
@@ -39,9 +39,9 @@ namespace NaverOpt
 
                 FinalAd.AdListener = intlistener;
                 FinalAd.CustomBuild();
-                // Blocks this thread for four seconds, then opens the settings screen whether or
-                // not the ad has loaded.
-                Thread.Sleep(4000);
+                // Waits four seconds, then opens the settings screen whether or not the ad has
+                // loaded.
+                await Task.Delay(4000);
                 StartMethod();
             }
             catch
@@ -80,14 +80,14 @@ namespace NaverOpt
             }
         }
 
-        protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        protected override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
             // Request code 0 matches StartMethod. Waits five seconds on return, then closes this
             // activity.
             if (requestCode == 0)
             {
-                Thread.Sleep(5000);
+                await Task.Delay(5000);
                 Finish();
             }
         }

@@ -1,9 +1,11 @@
 // Stand-in for the phone: it hosts the app as Android does, and keeps every line it showed.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Android.App;
 using Android.Content;
 
@@ -15,6 +17,20 @@ namespace Android
         public static List<string> Screen = new();
         public static NotificationManager Notifications = new();
         static readonly Stack<(Activity Caller, int RequestCode)> started = new();
+        static readonly MainThread main = new();
+
+        // The main thread: the app's awaits resume here while the host runs it.
+        class MainThread : SynchronizationContext
+        {
+            public BlockingCollection<Action> Queue = new();
+            public int Pending;
+            public override void Post(SendOrPostCallback d, object state) => Queue.Add(() => d(state));
+            public override void OperationStarted() => Pending++;
+            public override void OperationCompleted() => Pending--;
+        }
+
+        // Runs the main thread until the app's async handlers have finished.
+        public static void Run() { while (main.Pending > 0) main.Queue.Take()(); }
 
         public static void Show(string line)
         {
@@ -39,6 +55,7 @@ namespace Android
             if (intent.Component != null) return null;
             var activity = (Activity)Activator.CreateInstance(intent.Class);
             activity.Intent = intent;
+            SynchronizationContext.SetSynchronizationContext(main);
             activity.OnCreate(null);
             activity.OnResume();
             return activity;

@@ -30,17 +30,20 @@ public class AppTests
         Device.Installed.Add(probe.Intent.Component.ToString());
 
         var activity = Device.Launch(App);
+        // OnCreate's wait leaves the main thread free.
+        Assert.Equal(3, Device.Screen.Count);
+        Device.Run();
         Assert.Equal(ActivityFlags.NewTask, activity.Intent.Flags);
-        Assert.False(activity.IsFinishing);
         Device.Back();
-        Assert.True(activity.IsFinishing);
+        Device.Run();
         Assert.Equal(new[] { "open", "notification", "interstitial", "open", "back", "finish" }, Kinds());
     }
 
     [Fact]
     public void LaunchWithoutPortalAppShowsToastAndFinishes()
     {
-        Assert.True(Device.Launch(App).IsFinishing);
+        Device.Launch(App);
+        Device.Run();
         Assert.Equal(new[] { "open", "notification", "interstitial", "toast", "finish" }, Kinds());
     }
 
@@ -54,6 +57,7 @@ public class AppTests
         Assert.False(notification.AutoCancel);
         Device.Screen.Clear();
         Device.Tap(notification);
+        Device.Run();
         Assert.Equal("open " + nameof(MainActivity), Device.Screen[0]);
         Assert.Single(Device.Notifications.Posted);
     }
