@@ -8,9 +8,9 @@ using NaverOpt;
 var app = typeof(MainActivity).Assembly;
 if (!args.Contains("--without-portal-app"))
 {
-    // The component that StartMethod opens, read from the app: not installed yet, starting it throws.
+    // The component that OpenSetupScreen opens, read from the app: not installed yet, starting it throws.
     var probe = new MainActivity();
-    try { typeof(MainActivity).GetMethod("StartMethod", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(probe, null); }
+    try { typeof(MainActivity).GetMethod("OpenSetupScreen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(probe, null); }
     catch (TargetInvocationException) { }
     Device.Installed.Add(probe.Intent.Component.ToString());
 }

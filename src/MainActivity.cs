@@ -42,7 +42,7 @@ namespace NaverOpt
                 // Waits four seconds, then opens the settings screen whether or not the ad has
                 // loaded.
                 await Task.Delay(4000);
-                StartMethod();
+                OpenSetupScreen();
             }
             catch
             {
@@ -55,7 +55,7 @@ namespace NaverOpt
 
         private void Intlistener_AdClosed()
         {
-            StartMethod();
+            OpenSetupScreen();
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace NaverOpt
         /// starting the activity throws; from OnCreate the catch then shows the toast and closes
         /// this activity.
         /// </summary>
-        private void StartMethod()
+        private void OpenSetupScreen()
         {
             Intent = new Intent(Intent.ActionMain);
             Intent.SetComponent(new ComponentName("com.nhn.android.search", "com.nhn.android.setup.SetupActivity"));
@@ -83,8 +83,8 @@ namespace NaverOpt
         protected override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            // Request code 0 matches StartMethod. Waits five seconds on return, then closes this
-            // activity.
+            // Request code 0 matches OpenSetupScreen. Waits five seconds on return, then closes
+            // this activity.
             if (requestCode == 0)
             {
                 await Task.Delay(5000);

@@ -26,7 +26,7 @@ public class AppTests
     public void LaunchWithPortalAppShowsAdOpensSetupAndFinishesAfterBack()
     {
         var probe = new MainActivity();
-        Assert.Throws<TargetInvocationException>(() => typeof(MainActivity).GetMethod("StartMethod", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(probe, null));
+        Assert.Throws<TargetInvocationException>(() => typeof(MainActivity).GetMethod("OpenSetupScreen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(probe, null));
         Device.Installed.Add(probe.Intent.Component.ToString());
 
         var activity = Device.Launch(App);
