@@ -54,7 +54,7 @@ namespace NaverOpt
         /// Creates an interstitial bound to the given ad unit. Nothing is requested until
         /// CustomBuild is called.
         /// </summary>
-        public static InterstitialAd ConstructFullPageAdd(Context con, string UnitID)
+        public static InterstitialAd ConstructFullPageAd(Context con, string UnitID)
         {
             InterstitialAd ad = new InterstitialAd(con);
             ad.AdUnitId = UnitID;

@@ -26,7 +26,7 @@ namespace NaverOpt
                 mAdView = FindViewById<AdView>(Resource.Id.adView);
 
                 // The ad is shown from the AdLoaded handler, and only if it reports loaded.
-                var FinalAd = AdWrapper.ConstructFullPageAdd(this, "ca-app-pub-0000000000000000/0000000000");
+                var FinalAd = AdWrapper.ConstructFullPageAd(this, "ca-app-pub-0000000000000000/0000000000");
                 adlistener intlistener = new adlistener();
                 intlistener.AdLoaded += delegate {
                     if (FinalAd.IsLoaded)
