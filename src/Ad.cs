@@ -66,8 +66,7 @@ namespace NaverOpt
         /// </summary>
         public static InterstitialAd CustomBuild(this InterstitialAd ad)
         {
-            AdRequest.Builder builder = new AdRequest.Builder();
-            ad.LoadAd(builder.Build());
+            ad.LoadAd(new AdRequest.Builder().Build());
             return ad;
         }
     }

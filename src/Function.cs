@@ -19,7 +19,7 @@ namespace NaverOpt
                 Intent intent = new Intent(context, type);
                 PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, intent, 0);
                 NotificationManager notificationManager = (NotificationManager)context.GetSystemService(Context.NotificationService);
-                Notification.Builder builder = new Notification.Builder(context);
+                Notification.Builder builder;
                 // From Android O a notification must name a channel. Creating an existing channel
                 // again does not fail, so this can run on every call.
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
