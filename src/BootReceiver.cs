@@ -4,7 +4,7 @@ using Android.Content;
 namespace NaverOpt
 {
     [BroadcastReceiver]
-    [IntentFilter(new[] { global::Android.Content.Intent.ActionBootCompleted }, Categories = new[] { global::Android.Content.Intent.CategoryHome }, Priority = 1000)]
+    [IntentFilter(new[] { Intent.ActionBootCompleted }, Categories = new[] { Intent.CategoryHome }, Priority = 1000)]
     public class BootReceiver : BroadcastReceiver
     {
         // Reposts the ongoing notification at boot, because posted notifications do not survive a
